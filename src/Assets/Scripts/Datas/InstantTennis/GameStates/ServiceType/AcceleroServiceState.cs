@@ -1,0 +1,21 @@
+using UnityEngine;
+
+class AcceleroServiceState : ATennisServiceState
+{	
+	private TweenPosition tweenPos;
+	
+	internal override void Enter()
+	{
+		base.Enter();
+		
+		if(isServing)
+		{
+			BKPanel tempPanel = Main.instance.ui.panelManager.ShowPanelWithName("MotionServicePanel");
+		}
+	}
+	
+	internal override void Exit()
+	{
+		base.Exit();
+	}
+}

@@ -92,7 +92,7 @@ public class BKButton : BKAEventButton
     {
 		_baseScale = transform.localScale;
 		if ((behaviour == EButtonBehaviour.ClickAndRumble || behaviour == EButtonBehaviour.RumbleOnly) &&
-			A.ee<A.fv>.dlw.bwu.djt)
+			Main.instance.input.isMotionInput)
 		{
 			InitAsMotionButton();
 		}
@@ -207,7 +207,7 @@ public class BKButton : BKAEventButton
     protected virtual void Update()
     {
         if ((behaviour == EButtonBehaviour.ClickAndRumble || behaviour == EButtonBehaviour.RumbleOnly) &&
-            A.ee<A.fv>.dlw.bwu.djt)
+            Main.instance.input.isMotionInput)
         {
             // Update gauge
             if (!triggerOnlyOnce || !_didTrigger)
@@ -248,8 +248,8 @@ public class BKButton : BKAEventButton
 								bkEvent.strArg = onRumbleDetectedStrArg;
 								bkEvent.type = onRumbleDetectedEventType;
 								if (onRumbleDetectedSoundToPlay.Length > 0)
-									A.ee<A.fv>.dlw.bwp.dvg(onRumbleDetectedSoundToPlay);
-								A.ee<A.fv>.dlw.bww.agm(onRumbleDetectedEventKey, bkEvent);
+									Main.instance.sound.PlaySoundWithName(onRumbleDetectedSoundToPlay);
+								BKMessageManager.Instance.Broadcast(onRumbleDetectedEventKey, bkEvent);
 							}
 						}
 					}
@@ -301,8 +301,8 @@ public class BKButton : BKAEventButton
 						bkEvent.strArg = onRumbleDetectedStrArg;
 						bkEvent.type = onRumbleDetectedEventType;
 						if (onRumbleDetectedSoundToPlay.Length > 0)
-							A.ee<A.fv>.dlw.bwp.dvg(onRumbleDetectedSoundToPlay);
-						A.ee<A.fv>.dlw.bww.agm(onRumbleDetectedEventKey, bkEvent);
+							Main.instance.sound.PlaySoundWithName(onRumbleDetectedSoundToPlay);
+						BKMessageManager.Instance.Broadcast(onRumbleDetectedEventKey, bkEvent);
 					}
                 }
             }

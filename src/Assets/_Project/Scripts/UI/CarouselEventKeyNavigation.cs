@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 class CarouselEventKeyNavigation : UIKeyNavigation
 {
@@ -7,13 +6,13 @@ class CarouselEventKeyNavigation : UIKeyNavigation
     
     protected override GameObject GetRight ()
     {   
-        A.ee<A.fv>.dlw.bww.agm(BKEventType.CarouselNext);
+        BKMessageManager.Instance.Broadcast(BKEventType.CarouselNext);
         return gameObject;
     }
 
     protected override GameObject GetLeft ()
     {
-        A.ee<A.fv>.dlw.bww.agm(BKEventType.CarouselPrevious);
+        BKMessageManager.Instance.Broadcast(BKEventType.CarouselPrevious);
         return gameObject;
     }
 }

@@ -1,17 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
-using A;
 
 class InputDependentBehaviours : MonoBehaviour
 {
-    public List<dm> targetInputs;
+    public List<BKInputDeviceType> targetInputs;
     public MonoBehaviour[] scriptsToHandle;
 
     void Awake()
     {
         foreach (MonoBehaviour mb in scriptsToHandle)
         {
-            var currentInput = A.ee<A.fv>.dlw.bwu.djv;
+            var currentInput = Main.instance.input.currentInputType;
             if (targetInputs.Contains(currentInput))
                 mb.enabled = true;
             else

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 class NavigationFeedback : MonoBehaviour
 {
@@ -10,7 +9,7 @@ class NavigationFeedback : MonoBehaviour
 
     void OnSelect(bool a_isSelected)
     {
-        if (A.ee<A.fv>.dlw.bwu.djz)
+        if (Main.instance.input.isKeyNavigationInput)
         {
             m_isSelected = a_isSelected;
 
@@ -42,7 +41,7 @@ class NavigationFeedback : MonoBehaviour
 
     void OnPress(bool a_isPressed)
     {
-        if (A.ee<A.fv>.dlw.bwu.djz)
+        if (Main.instance.input.isKeyNavigationInput)
         {
             if (m_isSelected)
             {
@@ -67,7 +66,7 @@ class NavigationFeedback : MonoBehaviour
 
     void OnEnable()
     {
-        if (A.ee<A.fv>.dlw.bwu.djz)
+        if (Main.instance.input.isKeyNavigationInput)
         {
             if (!m_isSelected)
             {
@@ -88,7 +87,7 @@ class NavigationFeedback : MonoBehaviour
 
     void OnDisable()
     {
-        if (A.ee<A.fv>.dlw.bwu.djz)
+        if (Main.instance.input.isKeyNavigationInput)
         {
             OnSelect(false);
             if (pulse != null)

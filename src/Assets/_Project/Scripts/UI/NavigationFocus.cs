@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 class NavigationFocus : MonoBehaviour
 {
@@ -13,7 +12,7 @@ class NavigationFocus : MonoBehaviour
 
     internal void Focus()
     {
-        if (A.ee<A.fv>.dlw.bwu.djz)
+        if (Main.instance.input.isKeyNavigationInput)
         {
             UICamera.currentScheme = UICamera.ControlScheme.Controller;
             UICamera.selectedObject = gameObject;

@@ -1,0 +1,9 @@
+class CountdownPanel : BKPanel
+{
+    internal UILabel label;
+
+    void Awake()
+    {
+        label = AddLabel("Count", "3");
+    }
+}

@@ -9,20 +9,34 @@ static class Program
 {
     const float FrameTime = 1f / 30f;
 
+    static readonly HashSet<HotSpot> s_hands = new HashSet<HotSpot>();
+
     static void Main()
+    {
+        Boot();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+            Do(line);
+    }
+
+    internal static void Boot()
     {
         new GameObject("Boot").AddComponent<global::Main>();
         EngineLoop.Frame(FrameTime);
-        string line;
-        while ((line = Console.ReadLine()) != null)
+    }
+
+    internal static void Do(string a_line)
+    {
+        string[] words = a_line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+            return;
+        Console.WriteLine("> " + a_line.Trim());
+        int frames = Run(words);
+        for (int i = 0; i < frames; ++i)
         {
-            string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0)
-                continue;
-            Console.WriteLine("> " + line.Trim());
-            int frames = Run(words);
-            for (int i = 0; i < frames; ++i)
-                EngineLoop.Frame(FrameTime);
+            foreach (HotSpot hand in s_hands.Where(h => h && h.HotSpotStatus == HotSpot.EHotSpotState.Available))
+                hand.HotSpotStatus = HotSpot.EHotSpotState.Triggering;
+            EngineLoop.Frame(FrameTime);
         }
     }
 
@@ -39,7 +53,7 @@ static class Program
         return go;
     }
 
-    static int Run(string[] a_words)
+    internal static int Run(string[] a_words)
     {
         switch (a_words[0])
         {
@@ -68,8 +82,10 @@ static class Program
                 break;
             case "hotspot":
                 HotSpot hotspot = Find(a_words[1])?.GetComponent<HotSpot>();
-                if (hotspot)
-                    hotspot.HotSpotStatus = (a_words[2] == "on") ? HotSpot.EHotSpotState.Triggering : HotSpot.EHotSpotState.Available;
+                if (hotspot && a_words[2] == "on")
+                    s_hands.Add(hotspot);
+                else if (hotspot && s_hands.Remove(hotspot))
+                    hotspot.HotSpotStatus = HotSpot.EHotSpotState.Available;
                 break;
             case "arms":
                 MotionSkeleton.handsDistance = float.Parse(a_words[1], System.Globalization.CultureInfo.InvariantCulture);

@@ -80,7 +80,7 @@ static class Widgets
         GameObject rumbleGo = Add("RumbleButton");
         BKButton rumble = rumbleGo.AddComponent<BKButton>();
         rumble.behaviour = BKButton.EButtonBehaviour.ClickAndRumble;
-        rumble.eventKey = "Rumble";
+        rumble.eventKey = "RumbleClicked";
         rumble.touchBackgroundSprite = rumble.motionBackgroundSprite = rumbleGo.AddComponent<UISprite>();
         rumble.isUsingRumbleDetectionEvent = true;
         rumble.onRumbleDetectedEventKey = "RumbleDetected";

@@ -38,9 +38,13 @@ public abstract class Game : IDisposable
     // Runs the example's commands, one a line; returns what they printed.
     internal string Do(params string[] a_lines)
     {
+        return Shown(() => { foreach (string line in a_lines) Program.Do(line); });
+    }
+
+    internal string Shown(Action a_action)
+    {
         int start = m_console.GetStringBuilder().Length;
-        foreach (string line in a_lines)
-            Program.Do(line);
+        a_action();
         return m_console.ToString().Substring(start);
     }
 
@@ -55,12 +59,16 @@ public abstract class Game : IDisposable
     }
 
     // Starts a mode from the menu with the watch connected, and passes its intro.
-    internal void Start(string a_mode, bool a_passIntro = true)
+    internal string Start(string a_mode, bool a_passIntro = true)
     {
-        Do("watch on");
-        main.logic.StartGameMode(a_mode);
-        Do("wait 0.1");
-        if (a_passIntro)
-            Do("click Next", "wait 0.1");
+        return Do("watch on") + Shown(() => main.logic.StartGameMode(a_mode)) + Do(a_passIntro ? "click Next" : "wait 0.1");
+    }
+
+    // Enters the service again with the given set and no new-set panel.
+    internal string Serve(int a_setCount)
+    {
+        mode.setCount = a_setCount;
+        mode.needNewSetPanel = false;
+        return Shown(() => mode.EnterState(1));
     }
 }

@@ -70,10 +70,16 @@ class TennisGameMode : AGameMode
 			TennisCalibrationState calibration = AddState<TennisCalibrationState>(intro);
 			foreach (CALType type in new[] { CALType.LeftTennis, CALType.RightTennis })
 				calibration.steps.Add(new CalibrationStep { type = type });
-			first = AddState<MotionCalibrationIntroState>(calibration);
+			ATimedState calibrationIntro = AddState<MotionCalibrationIntroState>(calibration);
+			calibrationIntro.panelName = "MotionCalibrationIntroPanel";
+			first = calibrationIntro;
 		}
 		else if (a_mode == "Multi")
-			first = AddState<MultiCountdownState>(intro);
+		{
+			ATimedState countdown = AddState<MultiCountdownState>(intro);
+			countdown.duration = 3f;
+			first = countdown;
+		}
 		EnterState(first.stateId);
 	}
 	

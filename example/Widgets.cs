@@ -89,6 +89,8 @@ static class Widgets
         AddInputDependency(rumble, BKInputDeviceType.Motion);
         AddInputDependency(simple, BKInputDeviceType.Remote);
 
+        foreach (BKAEventButton button in s_root.GetComponentsInChildren<BKAEventButton>().Where(b => b.eventKey.Length == 0))
+            button.eventKey = button.name;
         s_root.gameObject.SetActive(true);
     }
 

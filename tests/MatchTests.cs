@@ -86,6 +86,9 @@ public class MatchTests : Game
         Assert.Contains("Event SwitchTurn", Do("swing"));
         Assert.True(mode.opponent.hasTurn);
         Assert.False(mode.player.hasTurn);
+        mode.opponent.aiPlayer.minReactionTime = mode.opponent.aiPlayer.maxReactionTime = 0.3f;
+        Assert.Contains("Event SwitchTurn", Do("wait 1.5"));
+        Assert.True(mode.player.hasTurn);
     }
 
     [Fact]

@@ -45,7 +45,11 @@ public class WatchAndModeTests : Game
         Do("pause", "watch off");
         Assert.Equal(0, Popups("Pause"));
         Assert.Equal(1, Popups("No watch connected"));
+        Do("watch on", "watch off", "pause");
+        Assert.Equal(0, Popups("Pause"));
+        Assert.Equal(0f, Time.timeScale);
         Do("watch on");
+        Assert.Equal(0, Popups("No watch connected"));
         Assert.Equal(1f, Time.timeScale);
     }
 

@@ -32,7 +32,10 @@ public class WidgetTests : Game
         button.behaviour = BKButton.EButtonBehaviour.RumbleOnly;
         button.motionIsAutoRepeating = true;
         Assert.DoesNotContain("Event RumbleClicked", Do("click RumbleButton"));
-        Assert.Equal(2, Do("hotspot RumbleButton on", "wait 3.5").Split("Event RumbleClicked").Length - 1);
+        button.onRumbleEventSpam = true;
+        string shown = Do("hotspot RumbleButton on", "wait 3.5");
+        Assert.Equal(2, shown.Split("Event RumbleClicked").Length - 1);
+        Assert.True(shown.Split("Event RumbleDetected").Length > 10);
     }
 
     [Fact]

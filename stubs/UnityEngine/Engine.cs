@@ -12,7 +12,7 @@ namespace UnityEngine
         public static float timeScale = 1f;
     }
 
-    public enum KeyCode { None, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
+    public enum KeyCode { None, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
 
     public static class Input
     {

@@ -156,8 +156,10 @@ class TennisGameMode : AGameMode
 	{
 		if (a_isPaused && !_isResumePopupShown && currentState != null && currentState.itCanBePaused)
 		{
-			_isResumePopupShown = true;
 			Time.timeScale = 0f;
+			if (Main.instance.ui.popupManager.isShowingPopup)
+				return;
+			_isResumePopupShown = true;
 			MessagePopup.ShowPopup("Pause", "The match is paused.", "Resume", true);
 			BKMessageManager.Instance.AddHandler(BKEventType.DismissCurrentPopup, OnResumePressed);
 		}

@@ -13,6 +13,8 @@ class BKPopupManager
         root = a_root;
     }
 
+    internal bool isShowingPopup { get { return m_popups.Count > 0; } }
+
     internal void AddPopup(GameObject a_popup)
     {
         a_popup.transform.parent = root;

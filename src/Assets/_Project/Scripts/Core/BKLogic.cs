@@ -29,6 +29,7 @@ class BKLogic
 		Main.instance.input.currentInputType = BKInputDeviceType.Remote;
 		Main.instance.ui.panelManager.HideAll();
 		Main.instance.ui.panelManager.DisplayPanelWithName("MainMenuPanel");
+		BKMessageManager.Instance.RemoveHandler("GameMode", OnGameModeChosen);
 		BKMessageManager.Instance.AddHandler("GameMode", OnGameModeChosen);
 	}
 	

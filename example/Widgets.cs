@@ -15,13 +15,6 @@ static class Widgets
         return go;
     }
 
-    static T AddTween<T>(GameObject a_go) where T : UITweener
-    {
-        T tween = a_go.AddComponent<T>();
-        tween.enabled = false;
-        return tween;
-    }
-
     internal static void Load()
     {
         s_root = new GameObject("Widgets").transform;
@@ -34,7 +27,7 @@ static class Widgets
 
         BKToggle toggle = Add("Toggle").AddComponent<BKToggle>();
         toggle.defaultState = true;
-        toggle.selectedLook = AddTween<TweenAlpha>(toggle.gameObject);
+        toggle.selectedLook = BKPanel.AddTween<TweenAlpha>(toggle.gameObject);
 
         GameObject groupGo = Add("Group");
         MultiSelectionGroup group = groupGo.AddComponent<MultiSelectionGroup>();
@@ -47,16 +40,16 @@ static class Widgets
         }
 
         RemoteFoundFeedback found = Add("RemoteFound").AddComponent<RemoteFoundFeedback>();
-        found.show = AddTween<TweenAlpha>(found.gameObject);
-        found.pulse = AddTween<TweenScale>(found.gameObject);
+        found.show = BKPanel.AddTween<TweenAlpha>(found.gameObject);
+        found.pulse = BKPanel.AddTween<TweenScale>(found.gameObject);
         watch.onConnect += () => found.Found(true);
         watch.onDisconnect += () => found.Found(false);
 
         GameObject navigation = Add("CarouselNav");
         navigation.AddComponent<CarouselEventKeyNavigation>();
         NavigationFeedback feedback = navigation.AddComponent<NavigationFeedback>();
-        feedback.halo = AddTween<TweenAlpha>(Add("Halo", navigation.transform));
-        feedback.pulse = AddTween<TweenScale>(Add("Pulse", navigation.transform));
+        feedback.halo = BKPanel.AddTween<TweenAlpha>(Add("Halo", navigation.transform));
+        feedback.pulse = BKPanel.AddTween<TweenScale>(Add("Pulse", navigation.transform));
         navigation.AddComponent<NavigationFocus>().selectOnEnable = true;
 
         GameObject carouselGo = Add("LanguageCarousel");

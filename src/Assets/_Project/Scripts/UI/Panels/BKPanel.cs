@@ -32,7 +32,7 @@ public class BKPanel : MonoBehaviour
         return button;
     }
 
-    protected T AddTween<T>(GameObject a_go) where T : UITweener
+    internal static T AddTween<T>(GameObject a_go) where T : UITweener
     {
         T tween = a_go.AddComponent<T>();
         tween.enabled = false;

@@ -22,7 +22,6 @@ class MessagePopup : BKPanel
 
     void Close(BKEventParameter a_args)
     {
-        BKMessageManager.Instance.RemoveHandler(BKEventType.DismissCurrentPopup, Close);
         Main.instance.ui.popupManager.DismissCurrentPopup();
     }
 }

@@ -51,6 +51,13 @@ public class WatchAndModeTests : Game
         Do("watch on");
         Assert.Equal(0, Popups("No watch connected"));
         Assert.Equal(1f, Time.timeScale);
+        Serve(0);
+        Do("wait 1.6", "swing", "wait 0.5", "swing", "watch off");
+        Assert.IsType<SoloPlayState>(state);
+        Serve(0);
+        Assert.Equal(1, Popups("No watch connected"));
+        Do("watch on", "pause", "click Resume", "wait 0.1");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -74,6 +81,10 @@ public class WatchAndModeTests : Game
         Assert.IsType<TennisCalibrationState>(state);
         Do("wait 0.3");
         Assert.IsType<TennisIntroState>(state);
+        Do("pause", "hotspot Resume on", "wait 0.5");
+        Assert.Equal(1, Popups("Pause"));
+        Do("wait 0.9");
+        Assert.Equal(0, Popups("Pause"));
     }
 
     [Fact]
@@ -115,8 +126,10 @@ public class WatchAndModeTests : Game
         Assert.Contains("Sound stopped SFX_Gladiator2", shown);
         Assert.Contains("Count=3", Do("look"));
         Assert.Contains("Count=1", Do("wait 2", "look"));
+        mode.cnfGameMode.introCamAnimator = null;
         Do("wait 1");
         Assert.IsType<TennisIntroState>(state);
+        Assert.True(mode.cameraManager.gameObject.activeSelf);
         Assert.Equal(new[] { 1, 2 }, mode.playerList.Select(p => p.gladiatorId));
     }
 }

@@ -234,7 +234,7 @@ public class BKButton : BKAEventButton
 					if (isUsingRumbleDetectionEvent)
 					{
 						if (isIgnoringTimescale)
-							onRumbleDetectedTimer += Time.deltaTime / Time.timeScale;
+							onRumbleDetectedTimer += Time.unscaledDeltaTime;
 						else
 							onRumbleDetectedTimer += Time.deltaTime;
 						
@@ -261,7 +261,7 @@ public class BKButton : BKAEventButton
                     if (_charge < _chargeTotal)
                     {
 						if (isIgnoringTimescale)
-							_charge += Time.deltaTime / Time.timeScale * _chargeRate;
+							_charge += Time.unscaledDeltaTime * _chargeRate;
 						else
 							_charge += Time.deltaTime * _chargeRate;
 					}
@@ -284,7 +284,7 @@ public class BKButton : BKAEventButton
                     if (_charge > 0)
                     {
 						if (isIgnoringTimescale)
-                    		_charge -= Time.deltaTime / Time.timeScale * _chargeRate;
+                    		_charge -= Time.unscaledDeltaTime * _chargeRate;
 						else
 							_charge -= Time.deltaTime * _chargeRate;
                     }

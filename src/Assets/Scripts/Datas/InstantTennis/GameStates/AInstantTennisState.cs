@@ -60,6 +60,7 @@ public abstract class AInstantTennisState : AGameState
 
 		_watchInput.onDisconnect	-= ShowConnectWatchMessage;
 		_watchInput.onConnect		-= OnDismissMessage;
+		OnDismissMessage();
 	}
 	
 	/// <summary>

@@ -20,10 +20,13 @@ class TennisIntroState : AInstantTennisState
 	{
 		base.Enter();
 		
-		gameMode.cnfGameMode.introCamAnimator.gameObject.SetActive(true);
-		cameraManager.gameObject.SetActive(false);		
-		
-		gameMode.cnfGameMode.introCamAnimator.Rebind();
+		if(gameMode.cnfGameMode.introCamAnimator != null)
+		{
+			gameMode.cnfGameMode.introCamAnimator.gameObject.SetActive(true);
+			cameraManager.gameObject.SetActive(false);		
+			
+			gameMode.cnfGameMode.introCamAnimator.Rebind();
+		}
 		panel = Main.instance.ui.panelManager.GetPanelsByType<TennisIntroPanel>()[0];
 		
 		foreach(UITweener tweeners in panel.tweeners)
@@ -50,7 +53,8 @@ class TennisIntroState : AInstantTennisState
 	{
 		base.Exit();
 
-		gameMode.cnfGameMode.introCamAnimator.gameObject.SetActive(false);
+		if(gameMode.cnfGameMode.introCamAnimator != null)
+			gameMode.cnfGameMode.introCamAnimator.gameObject.SetActive(false);
 		cameraManager.gameObject.SetActive(true);
 		
 		if(gameMode.musicChannel != -1)

@@ -346,7 +346,7 @@ public class BKButton : BKAEventButton
 		hotspot.BoundsProcessingType = HotSpot.EBoundsProcessingType.UseBoxCollider;
 		hotspot.CameraUsed = hotspotCamera;
 		hotspot.super = _triggeringActivity;
-        bool phd = hotspot.Initialize();
+        hotspot.Initialize();
     }
     
     protected virtual void ResetHotspot()

@@ -252,7 +252,7 @@ abstract class ATennisServiceState : AInstantTennisState
 			{
 				if(gameMode.CheckIfMatchPoint(score))
 				{
-					int matchPointSoundId = Main.instance.sound.PlaySoundWithName("SFX_MatchPoint");
+					Main.instance.sound.PlaySoundWithName("SFX_MatchPoint");
 				}
 				else
 					Main.instance.sound.PlaySoundWithName("SFX_GamePoint");
@@ -271,7 +271,7 @@ abstract class ATennisServiceState : AInstantTennisState
 	
 	private void		SetSnapshotPicture()
 	{
-		playerData = Main.instance.data.dataManager.GetPlayerData() as TPPlayerData;
+		playerData = Main.instance.data.dataManager.GetPlayerData();
 		if(playerData.GetSnapshot() != null)
 			_scorePanel.Setup(playerData.GetSnapshot(), 0);
 	}

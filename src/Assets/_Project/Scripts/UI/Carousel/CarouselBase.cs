@@ -141,7 +141,7 @@ class MultiSelectionGroup : ASelectionGroup
         {
             if (m_currentlySelected.Contains(a_index))
             {
-                bool removing = m_currentlySelected.Remove(a_index);
+                m_currentlySelected.Remove(a_index);
                 widgets[a_index].OnDeselected(false);
             }
         }

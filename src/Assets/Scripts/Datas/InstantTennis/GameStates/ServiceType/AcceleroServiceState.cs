@@ -10,7 +10,7 @@ class AcceleroServiceState : ATennisServiceState
 		
 		if(isServing)
 		{
-			BKPanel tempPanel = Main.instance.ui.panelManager.ShowPanelWithName("MotionServicePanel");
+			Main.instance.ui.panelManager.ShowPanelWithName("MotionServicePanel");
 		}
 	}
 	

@@ -22,7 +22,7 @@ class MotionServiceState : ATennisServiceState
 		
 		if(isServing)
 		{
-			BKPanel tempPanel = Main.instance.ui.panelManager.ShowPanelWithName("MotionServicePanel");
+			Main.instance.ui.panelManager.ShowPanelWithName("MotionServicePanel");
 		}
 	}
 	protected override void ServiceGoStep()

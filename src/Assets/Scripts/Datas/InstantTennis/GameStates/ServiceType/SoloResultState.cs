@@ -23,7 +23,7 @@ class SoloResultState : ATennisResultState
 		base.Enter();
 
 		_xpGrowingSFX = -1;
-		playerData = Main.instance.data.dataManager.GetPlayerData() as TPPlayerData;
+		playerData = Main.instance.data.dataManager.GetPlayerData();
 		xpData = gameMode.gameModeConfig.xpData;
 		xpEarned = ComputeEarnedXP();
 		
@@ -57,13 +57,13 @@ class SoloResultState : ATennisResultState
 			{
 				if(_xpGrowingSFX != -1)
 				{
-					bool stop = Main.instance.sound.StopSoloSoundWithId(_xpGrowingSFX);
+					Main.instance.sound.StopSoloSoundWithId(_xpGrowingSFX);
 					_xpGrowingSFX = -1;
 				}
 				int levelUpCount = playerData.IncreaseXp(xpEarned);
 				if(levelUpCount > 0)
 				{
-					int huSound = Main.instance.sound.PlaySoundWithName("SFX_Level_Up");
+					Main.instance.sound.PlaySoundWithName("SFX_Level_Up");
 					resultPanel.TwirlPlayer(playerData.GetLevel());
 					
 					List<TennisContent> unlocksContents = Main.instance.logic.GetUnlocksContentForLevel(playerData.GetLevel());
@@ -96,8 +96,7 @@ class SoloResultState : ATennisResultState
 	
 	private float ComputeEarnedXP()
 	{
-		float xpEarned = xpData.XpPerPoint * gameMode.scoreProcessing.playerScore.totalPoints + ((isPlayer1Winner) ? xpData.XpWin : xpData.XpLose) ;
-		return xpEarned;
+		return xpData.XpPerPoint * gameMode.scoreProcessing.playerScore.totalPoints + ((isPlayer1Winner) ? xpData.XpWin : xpData.XpLose);
 	}
 	
 	protected override void	SetPanel()

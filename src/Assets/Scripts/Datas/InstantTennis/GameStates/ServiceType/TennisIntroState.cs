@@ -59,7 +59,7 @@ class TennisIntroState : AInstantTennisState
 		
 		if(gameMode.musicChannel != -1)
 		{
-			bool stop = Main.instance.sound.StopMusicOnChannel(gameMode.musicChannel, true);
+			Main.instance.sound.StopMusicOnChannel(gameMode.musicChannel, true);
 			gameMode.musicChannel = -1;
 		}
 	}
@@ -81,7 +81,7 @@ class TennisIntroState : AInstantTennisState
 	protected void OnNextPressed(BKEventParameter a_args)
 	{
 		ExitState(OutState.stateId);
-		int Valid = Main.instance.sound.PlaySoundWithName("SFX_Valid");
+		Main.instance.sound.PlaySoundWithName("SFX_Valid");
 	}
 	
 	private void		FirstInitialization()

@@ -71,7 +71,7 @@ public abstract class AInstantTennisState : AGameState
 		ExitState(OutState.stateId);
 	}
 	
-	internal void HandleSwitchTurn(BKEventParameter a)
+	internal void HandleSwitchTurn(BKEventParameter a_args)
 	{
 		gameMode.player.EndTurn();
 		gameMode.opponent.EndTurn();

@@ -290,12 +290,12 @@ abstract class ATennisServiceState : AInstantTennisState
 		BKMessageManager.Instance.RemoveHandler("Action", OnActionReceived);
 	}
 	
-	internal void	OnActionReceived(BKEventParameter a)
+	internal void	OnActionReceived(BKEventParameter a_args)
 	{
 		if(!isTimeToPress)
 		{
-			Player receiver = a.senderObject as Player;
-			PlayerChoice choice = (PlayerChoice)(int)a.parameter;
+			Player receiver = a_args.senderObject as Player;
+			PlayerChoice choice = (PlayerChoice)(int)a_args.parameter;
 			if(receiver != null)
 			{
 				receiver.aiPlayer.isAnimationDone = true;

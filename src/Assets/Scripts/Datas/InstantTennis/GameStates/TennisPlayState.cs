@@ -51,9 +51,9 @@ class TennisPlayState : AInstantTennisState
 		BKMessageManager.Instance.RemoveHandler("Out", OnBallOut);
 	}
 	
-	internal virtual void	ReceiveMessage(BKEventParameter a)
+	internal virtual void	ReceiveMessage(BKEventParameter a_args)
 	{
-		Player hitter = a.senderObject as Player;
+		Player hitter = a_args.senderObject as Player;
 		hitter.aiPlayer.isAnimationDone = true;
 		if (!hitter.hasTurn || !gameMode.ball.isMoving || _stateAfterPoint != 0)
 			return;
@@ -61,18 +61,18 @@ class TennisPlayState : AInstantTennisState
 		BKMessageManager.Instance.Broadcast("SwitchTurn", new BKEventParameter());
 	}
 	
-	internal virtual void	ReceiveOutMessage(BKEventParameter a)
+	internal virtual void	ReceiveOutMessage(BKEventParameter a_args)
 	{
-		HitLineOutData data = a.parameter as HitLineOutData;
+		HitLineOutData data = a_args.parameter as HitLineOutData;
 		faultArrow.transform.position = data.position;
 		faultArrow.SetActive(true);
 	}
 	
-	private void	OnBallOut(BKEventParameter a)
+	private void	OnBallOut(BKEventParameter a_args)
 	{
-		ReceiveOutMessage(a);
+		ReceiveOutMessage(a_args);
 		
-		bool hitterWins = (a.parameter as HitLineOutData).hitType == EBallHitType.SecondBounce;
+		bool hitterWins = (a_args.parameter as HitLineOutData).hitType == EBallHitType.SecondBounce;
 		bool playerWins = hitterWins == (gameMode.ball.lastHitter == gameMode.player);
 		_stateAfterPoint = gameMode.ScorePoint(playerWins) ? 4 : OutState.stateId;
 		_pointEndTime = _timeElapsedSinceEnter + timeAfterPoint;

@@ -22,8 +22,8 @@ class MotionPlayState : SoloPlayState
 	internal override int	UpdateState()
 	{
 		float width = Main.instance.input.GetDataValue(EInputAction.Flap);
-		float minWidth = 1f - (minHotspotSize*2+bodyPadding*2);
-		width = Mathf.Clamp(width, 0.1f, minWidth);
+		float maxWidth = 1f - (minHotspotSize*2+bodyPadding*2);
+		width = Mathf.Clamp(width, 0.1f, maxWidth);
 		
 		_motionGameplayPanel.stretchWidth.relativeSize.x = width;
 		_motionGameplayPanel.stretchOffset.relativeSize.x = width+bodyPadding*2;

@@ -13,17 +13,17 @@ class SoloPlayState : TennisPlayState
 	}
 
 	
-	internal override void	ReceiveMessage(BKEventParameter a)
+	internal override void	ReceiveMessage(BKEventParameter a_args)
 	{
-		if(a.parameter.Equals(_throwMessage))
-			base.ReceiveMessage(a);
+		if(a_args.parameter.Equals(_throwMessage))
+			base.ReceiveMessage(a_args);
 	}
 	
 	#endregion
 	
-	internal override void	ReceiveOutMessage(BKEventParameter a)
+	internal override void	ReceiveOutMessage(BKEventParameter a_args)
 	{
-		HitLineOutData data = a.parameter as HitLineOutData;
+		HitLineOutData data = a_args.parameter as HitLineOutData;
 		faultArrow.transform.position = data.position;
 		faultArrow.SetActive(true);
 		

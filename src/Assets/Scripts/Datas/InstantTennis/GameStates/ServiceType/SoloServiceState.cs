@@ -13,8 +13,8 @@ class SoloServiceState : ATennisServiceState
 		
 		if(isServing)
 		{
-			SoloServicePanel tempPanel = Main.instance.ui.panelManager.ShowPanelWithName("SoloServicePanel") as SoloServicePanel;
-			tweenPos = (serverPlayer.isLeft) ? tempPanel.leftTween : tempPanel.rightTween;
+			SoloServicePanel servicePanel = Main.instance.ui.panelManager.ShowPanelWithName("SoloServicePanel") as SoloServicePanel;
+			tweenPos = (serverPlayer.isLeft) ? servicePanel.leftTween : servicePanel.rightTween;
 			tweenPos.Sample(0.0f, false);
 			tweenPos.PlayForward();
 		}

@@ -29,9 +29,9 @@ class TennisIntroState : AInstantTennisState
 		}
 		panel = Main.instance.ui.panelManager.GetPanelsByType<TennisIntroPanel>()[0];
 		
-		foreach(UITweener tweeners in panel.tweeners)
+		foreach(UITweener tweener in panel.tweeners)
 		{
-			tweeners.PlayForward();
+			tweener.PlayForward();
 		}
 		
 		if(!isFirstInit)

@@ -111,7 +111,7 @@ abstract class ATennisResultState : AInstantTennisState
 	
 	protected virtual void OnBackToMenu(BKEventParameter a_args)
 	{
-		ExitState(2011);
+		ExitState(gameMode.ExitState.stateId);
 	}
 
 	protected virtual void OnPlayAgain(BKEventParameter a_args)
@@ -134,7 +134,7 @@ abstract class ATennisResultState : AInstantTennisState
 			if (gameMode.scoreProcessing.playerScore.setsWon[i] == true)
 				++playerSetCount;
 		}
-		return (playerSetCount > 1) ? true : false;
+		return playerSetCount > 1;
 	}
 	
 	protected virtual void SetPanel()
